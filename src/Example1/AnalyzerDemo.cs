@@ -10,33 +10,33 @@ class AnalyzerDemo
         const string RsrcName = "GPIB0::18::INSTR";
         const string OptionString = "Simulate=true, QueryInstrStatus=true, " +
                                     "DriverSetup= Trace=false, TraceName=TraceOut";
-        AgilentSAn instrumnent = new AgilentSAnClass();
+        AgilentSAn instrument = new AgilentSAnClass();
 
         try
         {
-            Console.WriteLine("Description:\n" + ((IAgilentSAn)instrumnent).Identity.Description);
-            Console.Write("Identifier:  " + ((IAgilentSAn)instrumnent).Identity.Identifier);
-            Console.WriteLine("  Revision: " + ((IAgilentSAn)instrumnent).Identity.Revision);
-            ((IAgilentSAn)instrumnent).Initialize(RsrcName, true, true, OptionString);
+            Console.WriteLine("Description:\n" + ((IAgilentSAn)instrument).Identity.Description);
+            Console.Write("Identifier:  " + ((IAgilentSAn)instrument).Identity.Identifier);
+            Console.WriteLine("  Revision: " + ((IAgilentSAn)instrument).Identity.Revision);
+            ((IAgilentSAn)instrument).Initialize(RsrcName, true, true, OptionString);
 
-            Console.Write("InstrumentModel: " + ((IAgilentSAn)instrumnent).Identity.InstrumentModel);
-            Console.Write("  FirmwareRevision: " + ((IAgilentSAn)instrumnent).Identity.InstrumentFirmwareRevision);
-            Console.WriteLine("  Serial#: " + ((IAgilentSAn)instrumnent).System.SerialNumber);
+            Console.Write("InstrumentModel: " + ((IAgilentSAn)instrument).Identity.InstrumentModel);
+            Console.Write("  FirmwareRevision: " + ((IAgilentSAn)instrument).Identity.InstrumentFirmwareRevision);
+            Console.WriteLine("  Serial#: " + ((IAgilentSAn)instrument).System.SerialNumber);
             //
             // Now can talk to the instrument, read the instrument errors
             // using a private method (see implementation below)
             //
-            ReadInstrumentErrors(instrumnent);
+            ReadInstrumentErrors(instrument);
         }
         catch (Exception ex)
         {
             Console.WriteLine("\nException Error:\n  " + ex.Message);
         }
 
-        if (((IAgilentSAn)instrumnent).Initialized)
+        if (((IAgilentSAn)instrument).Initialized)
         {
             Console.WriteLine("\nClosing initialized driver...");
-            ((IAgilentSAn)instrumnent).Close();
+            ((IAgilentSAn)instrument).Close();
         }
 
         Console.Write("\nDone - Press Enter to Exit ");
